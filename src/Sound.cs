@@ -1,0 +1,105 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Persistent audio holder; only the first instance survives scene loads, later copies destroy
+/// themselves.
+/// </summary>
+public class Sound : MonoBehaviour {
+
+    public AudioClip[] BGMclip;
+    public AudioSource BGMsrc;
+    public AudioSource[] Stage1Sfx;
+
+    public bool isMusic = true;
+    public bool isSfx = true;
+
+    float VolumeBgm = 1;
+    float VolumeSfx = 1;
+
+    /// <summary>
+    /// Static, so it is shared across all instances and scene loads for the life of the process.
+    /// </summary>
+    static bool sudah;
+
+    // Use this for initialization
+    void Start () {
+
+        if (!sudah)
+        {
+            sudah = true;
+
+            isMusic = true;
+            isSfx = true;
+
+            DontDestroyOnLoad(gameObject);
+        }
+        else
+        {
+           Destroy(gameObject);
+        }
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+    public void Stage1SfxPlay(int temp)
+    {
+        Stage1Sfx[temp].Play();
+    }
+    public void Stage1SfxStop(int temp)
+    {
+        Stage1Sfx[temp].Stop();
+    }
+
+    /// <summary>
+    /// Only the stored volume changes; nothing shown applies it to BGMsrc or the effect sources.
+    /// </summary>
+    public void MuteBGM()
+    {
+        isMusic = !isMusic;
+        if (isMusic)
+        {
+            VolumeBgm = 1;
+        }
+        else
+        {
+            VolumeBgm = 0;
+        }
+    }
+
+    public void MuteSfx()
+    {
+        isSfx = !isSfx;
+        if (isSfx)
+        {
+            VolumeSfx = 1;
+        }
+        else
+        {
+            VolumeSfx = 0;
+        }
+    }
+
+    /// <summary>
+    /// Swapping the clip on a playing source stops it, so Play is skipped only when it is still
+    /// playing.
+    /// </summary>
+    public void PlayBGM(int temp)
+    {
+        BGMsrc.clip = BGMclip[temp];
+        if(!BGMsrc.isPlaying)
+        BGMsrc.Play();
+    }
+
+    public void Pause()
+    {
+        BGMsrc.Pause();
+    }
+    public void Unpause()
+    {
+        BGMsrc.UnPause();
+    }
+}
