@@ -42,7 +42,8 @@ public class Sound : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		
+		BGMsrc.volume = VolumeBgm;
+		foreach (AudioSource sfx in Stage1Sfx) sfx.volume = VolumeSfx;
 	}
 
     public void Stage1SfxPlay(int temp)
@@ -55,7 +56,7 @@ public class Sound : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only the stored volume changes; nothing shown applies it to BGMsrc or the effect sources.
+    /// Toggles the music; Update hands VolumeBgm to BGMsrc, as MuteSfx's VolumeSfx to the effect sources.
     /// </summary>
     public void MuteBGM()
     {

@@ -16,8 +16,8 @@ namespace UnityEngine
         static double fixedTime;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-        /// <summary>True once Application.Quit was called; no frame runs after it.</summary>
-        public static bool HasQuit { get; internal set; }
+        /// <summary>True once Application.Quit was called: no frame runs after it until the host clears it.</summary>
+        public static bool HasQuit { get; set; }
 
         /// <summary>Runs up to that many frames: due fixed steps (FixedUpdate, then the bodies move),
         /// Update, coroutines, destroys, then a pending scene load.</summary>
