@@ -13,9 +13,15 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         Vector2 force;
+        RigidbodyType2D type;
 
         public Vector2 velocity { get; set; }
-        public RigidbodyType2D bodyType { get; set; }
+        /// <summary>A body made Static loses its velocity.</summary>
+        public RigidbodyType2D bodyType
+        {
+            get { return type; }
+            set { type = value; if (value == RigidbodyType2D.Static) velocity = new Vector2(0, 0); }
+        }
         public RigidbodyConstraints2D constraints { get; set; }
 
         public void AddForce(Vector2 force) { this.force += force; }

@@ -200,7 +200,8 @@ namespace UnityEngine
 
         internal Coroutine(IEnumerator routine) { this.routine = routine; }
 
-        internal bool Due { get { return Engine.frameCount > frame && Time.now + 1e-9 >= resumeAt; } }
+        // The margin lets a float wait such as 0.1f end after five frames of 0.02 s.
+        internal bool Due { get { return Engine.frameCount > frame && Time.now + 1e-7 >= resumeAt; } }
 
         internal void Step(MonoBehaviour owner)
         {
