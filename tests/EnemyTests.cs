@@ -40,13 +40,10 @@ public class EnemyTests
     public void StompNeedsAFallFasterThanOneAndAHalfThenBounces()
     {
         Game.Play();
-        GameObject enemy = GameObject.Find("Enemy"), ground = GameObject.Find("Ground");
-        Game.Body.velocity = new Vector2(0, -1.5f);
-        Game.Touch(ground, enemy, "OnTriggerStay2D");
+        Game.Stomp(GameObject.Find("Enemy"), -1.5f);
         Engine.Run(1);
         Assert.NotNull(GameObject.Find("Enemy"));
-        Game.Body.velocity = new Vector2(0, -1.6f);
-        Game.Touch(ground, enemy, "OnTriggerStay2D");
+        Game.Stomp(GameObject.Find("Enemy"), -1.6f);
         Engine.Run(1);
         Assert.Null(GameObject.Find("Enemy"));
         Assert.NotNull(GameObject.Find("Kalah(Clone)"));
@@ -71,9 +68,10 @@ public class EnemyTests
         Game.Touch(scorpion, Game.Make("Balik", "Balik"));
         Engine.Run(1);
         Assert.Equal(-speed, body.velocity.x);
+        Engine.Run(110);
         Game.Touch(sight, Game.Player, "OnTriggerStay2D");
         Assert.Null(GameObject.Find("Peluru(Clone)"));
-        Engine.Run(130);
+        Engine.Run(20);
         Game.Touch(sight, Game.Player, "OnTriggerStay2D");
         GameObject.Find("Peluru(Clone)").name = "Shot";
         Engine.Run(1);
@@ -82,8 +80,7 @@ public class EnemyTests
         for (int i = 0; i < 3; i++)
         {
             Assert.True(scorpion != null);
-            Game.Body.velocity = new Vector2(0, -3);
-            Game.Touch(GameObject.Find("Ground"), scorpion, "OnTriggerStay2D");
+            Game.Stomp(scorpion);
             Engine.Run(1);
             Assert.Equal(-6, Game.Body.velocity.x, 3);
             Engine.Run(30);
@@ -101,8 +98,7 @@ public class EnemyTests
         for (int i = 0; i < 3; i++)
         {
             Assert.True(bird != null);
-            Game.Body.velocity = new Vector2(0, -3);
-            Game.Touch(GameObject.Find("Ground"), bird, "OnTriggerStay2D");
+            Game.Stomp(bird);
             Engine.Run(1);
             Assert.Equal(-4, Game.Body.velocity.x, 3);
             Engine.Run(30);

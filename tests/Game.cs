@@ -48,6 +48,13 @@ static class Game
         return go;
     }
 
+    /// <summary>The player falls onto the target, which its ground detector reports.</summary>
+    public static void Stomp(GameObject target, float fall = -3)
+    {
+        Body.velocity = new Vector2(0, fall);
+        Touch(GameObject.Find("Ground"), target, "OnTriggerStay2D");
+    }
+
     /// <summary>Reports a contact of other with target.</summary>
     public static void Touch(GameObject target, GameObject other, string message = "OnTriggerEnter2D")
     {

@@ -96,12 +96,15 @@ public class PartsTests
         Assert.False(m.canvas.activeSelf);
         Assert.True(up.akar.activeSelf && Game.Sound.Stage1Sfx[7].isPlaying);
         Assert.Null(GameObject.Find("AkarTumbal"));
-        Engine.Run(190);
+        Engine.Run(130);
         Assert.Equal(104.68f, player.transform.position.x, 3);
+        Assert.True(m.black.GetComponent<UnityEngine.UI.Image>().color.a <= 1);
+        Engine.Run(60);
         Assert.Equal(107.49f, cam.x, 3);
         Assert.Equal(133.58f, cam.xmax, 3);
         Assert.Equal("bgm1", Game.Sound.BGMsrc.clip.name);
         Assert.True(Game.Sound.BGMsrc.isPlaying && m.canvas.activeSelf && spot == null);
+        Assert.Equal(0, m.black.GetComponent<UnityEngine.UI.Image>().color.a, 3);
     }
 
     [Fact]

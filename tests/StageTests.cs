@@ -119,8 +119,7 @@ public class StageTests
         Engine.Run(1);
         Assert.Equal("300", m.SkorText.text);
         GameObject.Find("Enemy").GetComponent<Enemy>().Type = 1;
-        Game.Body.velocity = new Vector2(0, -3);
-        Game.Touch(GameObject.Find("Ground"), GameObject.Find("Enemy"), "OnTriggerStay2D");
+        Game.Stomp(GameObject.Find("Enemy"));
         m.SkorFinal();
         Assert.Equal("x 1", m.buah.text);
         Assert.Equal("x 0", m.bakteri1.text);
