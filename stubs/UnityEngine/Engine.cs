@@ -180,7 +180,7 @@ namespace UnityEngine
         public static float deltaTime { get { return inFixedStep ? 0.02f : frameTime; } }
     }
 
-    public enum KeyCode { None, A, D, H, Space }
+    public enum KeyCode { A, D, H, Space }
 
     public static class Input
     {

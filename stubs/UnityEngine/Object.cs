@@ -10,7 +10,7 @@ namespace UnityEngine
         internal bool destroyed;
         string objectName;
 
-        public virtual string name { get { return objectName; } set { objectName = value; } }
+        public string name { get { return objectName; } set { objectName = value; } }
 
         // A destroyed object compares equal to null, as in the engine.
         public static bool operator ==(Object a, Object b)
@@ -125,14 +125,9 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return owner; } internal set { owner = value; } }
         public Transform transform { get { return owner.transform; } }
-        public override string name { get { return owner.name; } set { owner.name = value; } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
         public bool CompareTag(string tag) { return owner.CompareTag(tag); }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-        public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-        public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
     }
 
     /// <summary>Position only follows the parent's position: no parent rotation or scale.</summary>
