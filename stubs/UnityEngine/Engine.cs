@@ -41,7 +41,7 @@ namespace UnityEngine
                 }
                 StartAll();
                 CallAll("Update");
-                foreach (MonoBehaviour mb in Live().SelectMany(go => go.GetComponents<MonoBehaviour>()).ToList())
+                foreach (MonoBehaviour mb in Behaviours())
                     foreach (Coroutine c in mb.routines.ToList())
                         if (c.Due && mb.routines.Contains(c) && mb.gameObject.activeInHierarchy) c.Step(mb);
                 Input.EndFrame();
@@ -56,10 +56,11 @@ namespace UnityEngine
         }
 
         static List<GameObject> Live() { return objects.Where(o => o.activeInHierarchy).ToList(); }
+        static List<MonoBehaviour> Behaviours() { return Live().SelectMany(go => go.GetComponents<MonoBehaviour>()).ToList(); }
 
         static void StartAll()
         {
-            foreach (MonoBehaviour mb in Live().SelectMany(go => go.GetComponents<MonoBehaviour>()).ToList())
+            foreach (MonoBehaviour mb in Behaviours())
                 if (mb.awoken && !mb.started && mb.enabled && mb.gameObject.activeInHierarchy)
                 {
                     mb.started = true;
@@ -69,7 +70,7 @@ namespace UnityEngine
 
         static void CallAll(string method)
         {
-            foreach (MonoBehaviour mb in Live().SelectMany(go => go.GetComponents<MonoBehaviour>()).ToList())
+            foreach (MonoBehaviour mb in Behaviours())
                 if (mb.started && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, method, null);
         }
 
