@@ -77,15 +77,21 @@ public class EnemyTests
         Engine.Run(1);
         Game.Touch(sight, Game.Player, "OnTriggerStay2D");
         Assert.Null(GameObject.Find("Peluru(Clone)"));
+        FallsToThreeStomps(scorpion, -6);
+    }
+
+    /// <summary>Each stomp pushes the player off by push; the third removes the target.</summary>
+    static void FallsToThreeStomps(GameObject target, float push)
+    {
         for (int i = 0; i < 3; i++)
         {
-            Assert.True(scorpion != null);
-            Game.Stomp(scorpion);
+            Assert.True(target != null);
+            Game.Stomp(target);
             Engine.Run(1);
-            Assert.Equal(-6, Game.Body.velocity.x, 3);
+            Assert.Equal(push, Game.Body.velocity.x, 3);
             Engine.Run(30);
         }
-        Assert.True(scorpion == null);
+        Assert.True(target == null);
     }
 
     [Fact]
@@ -95,15 +101,7 @@ public class EnemyTests
         GameObject bird = Game.Make("Burung", "Burung");
         bird.AddComponent<SpriteRenderer>();
         bird.AddComponent<Burung>();
-        for (int i = 0; i < 3; i++)
-        {
-            Assert.True(bird != null);
-            Game.Stomp(bird);
-            Engine.Run(1);
-            Assert.Equal(-4, Game.Body.velocity.x, 3);
-            Engine.Run(30);
-        }
-        Assert.True(bird == null);
+        FallsToThreeStomps(bird, -4);
     }
 
     [Fact]
