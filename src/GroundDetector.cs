@@ -44,6 +44,7 @@ if(thing.CompareTag("Enemy"))
                 // isJump is set so the bounce counts as airborne.
                 gameObject.GetComponentInParent<Rigidbody2D>().AddForce(Vector2.up * 175);
             gameObject.GetComponentInParent<Control>().isJump = true;
+                if (thing.gameObject.GetComponent<Enemy>() != null)
                 GameObject.Find("GameManager").GetComponent<Manager>().NambahBak1(thing.gameObject.GetComponent<Enemy>().Type);
             }
         }

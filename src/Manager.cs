@@ -133,7 +133,8 @@ public class Manager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKeyUp(KeyCode.H))
+        // A developer's shortcut to the results: editor and development builds only.
+        if (Debug.isDebugBuild && Input.GetKeyUp(KeyCode.H))
         {
             SkorFinal();
         }

@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays a BGM track chosen per scene; in Awake so it starts before other Start calls.
+/// Plays a BGM track chosen per scene; in Start, after a later scene's copy of Sound has gone in its Awake.
 /// </summary>
 public class Playbgm : MonoBehaviour
 {
     public int nomerke;
 
-    private void Awake()
+    private void Start()
     {
         GameObject.Find("Sound").GetComponent<Sound>().PlayBGM(nomerke);
     }

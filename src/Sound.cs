@@ -22,8 +22,8 @@ public class Sound : MonoBehaviour {
     /// </summary>
     static bool sudah;
 
-    // Use this for initialization
-    void Start () {
+    // In Awake, before any script's Start looks the Sound object up by name.
+    void Awake () {
 
         if (!sudah)
         {
@@ -36,6 +36,8 @@ public class Sound : MonoBehaviour {
         }
         else
         {
+           // Inactive at once, so that GameObject.Find no longer returns this copy.
+           gameObject.SetActive(false);
            Destroy(gameObject);
         }
     }

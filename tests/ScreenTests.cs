@@ -51,6 +51,7 @@ public class ScreenTests
         Assert.Same(sound, Game.Sound);
         Sound copy = Scenes.Sound();
         Scenes.Wake();
+        Assert.False(copy.gameObject.activeSelf);
         Engine.Run(1);
         Assert.True(copy == null);
         sound.PlayBGM(3);

@@ -153,12 +153,18 @@ public class StageTests
     }
 
     [Fact]
-    public void HKeyShowsTheResultsAtOnce()
+    public void HKeyShowsTheResultsAtOnceInDevelopmentBuildsOnly()
     {
         Manager m = Game.Play();
         Input.Press(KeyCode.H);
         Input.Release(KeyCode.H);
         Engine.Run(1);
+        Assert.False(m.final.activeSelf);
+        Debug.isDebugBuild = true;
+        Input.Press(KeyCode.H);
+        Input.Release(KeyCode.H);
+        Engine.Run(1);
+        Debug.isDebugBuild = false;
         Assert.True(m.final.activeSelf);
     }
 

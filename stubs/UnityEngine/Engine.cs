@@ -205,6 +205,8 @@ namespace UnityEngine
 
     public static class Debug
     {
+        /// <summary>False, as in a release build; the host sets it to run as the editor or a development build.</summary>
+        public static bool isDebugBuild { get; set; }
         public static void Log(object message) { Console.WriteLine(message); }
     }
 
