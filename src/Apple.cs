@@ -2,7 +2,8 @@ using UnityEngine;
 
 public class Apple : MonoBehaviour
 {
-    public GameObject skor;   // Start is called before the first frame update
+    public GameObject skor;
+    // Start is called before the first frame update
     void Start()
     {
         

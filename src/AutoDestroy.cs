@@ -4,7 +4,8 @@ using UnityEngine;
 
 public class AutoDestroy : MonoBehaviour
 {
-    public float scnd;   // Start is called before the first frame update
+    public float scnd;
+    // Start is called before the first frame update
     void Start()
     {
         StartCoroutine(wait());

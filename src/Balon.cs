@@ -3,7 +3,8 @@ using UnityEngine;
 public class Balon : MonoBehaviour
 {
     public Sprite[] balonSpr;
-    float y;   // Start is called before the first frame update
+    float y;
+    // Start is called before the first frame update
     void Start()
     {
         gameObject.GetComponent<SpriteRenderer>().sprite = balonSpr[Random.Range(0, balonSpr.Length)];

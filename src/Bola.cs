@@ -1,7 +1,8 @@
 using UnityEngine;
 
 public class Bola : MonoBehaviour
-{   // Start is called before the first frame update
+{
+    // Start is called before the first frame update
     void Start()
     {
         

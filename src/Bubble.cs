@@ -8,7 +8,8 @@ using UnityEngine;
 /// </summary>
 public class Bubble : MonoBehaviour
 {
-    public Vector2 v2;   // Start is called before the first frame update
+    public Vector2 v2;
+    // Start is called before the first frame update
     void Start()
     {
         gameObject.GetComponent<SpriteRenderer>().enabled = true;

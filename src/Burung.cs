@@ -8,7 +8,8 @@ public class Burung : MonoBehaviour
     /// Destroyed by Update once nyawa reaches zero; each finished Hurt takes one away.
     /// </summary>
     public int nyawa = 3;
-    public bool cooldown;   // Start is called before the first frame update
+    public bool cooldown;
+    // Start is called before the first frame update
     void Start()
     {
         

@@ -11,7 +11,8 @@ public class CameraClamp : MonoBehaviour
     public float x;
     public float test;
     public bool stopCam;
-    public float nilai;   // Start is called before the first frame update
+    public float nilai;
+    // Start is called before the first frame update
     void Start()
     {
         // Only z is taken from the offset; x and y follow the player and are clamped below.

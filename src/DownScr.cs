@@ -12,7 +12,8 @@ public class DownScr : MonoBehaviour
     public bool downs;
     public float x = 150;
     public float xmax = 196.26f;
-    public Vector2 pos = new Vector2(145.734f, -0.777f);   // Start is called before the first frame update
+    public Vector2 pos = new Vector2(145.734f, -0.777f);
+    // Start is called before the first frame update
     void Start()
     {
         
