@@ -227,7 +227,6 @@ public class Control : MonoBehaviour
     {
         returns = true;
         black.SetActive(true);
-        Color tmp = black.GetComponent<Image>().color;
         for (int x = 0; x < 50; x++)
         {
             Image t = black.GetComponent<Image>();

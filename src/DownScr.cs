@@ -62,7 +62,6 @@ public class DownScr : MonoBehaviour
         GameObject.Find("Sound").GetComponent<Sound>().Pause();
         yield return new WaitForSeconds(0.5f);
         black.SetActive(true);
-        Color tmp = black.GetComponent<Image>().color;
         for (int x = 0; x < 50; x++)
         {
             Image t = black.GetComponent<Image>();

@@ -40,7 +40,6 @@ public class FilmStage6 : MonoBehaviour {
 
         skorfinal.SetActive(false);
         black.SetActive(true);
-        Color tmp = black.GetComponent<Image>().color;
         // 50 steps of 0.02 alpha give 1.0, fully opaque from a transparent start, in about 50
         // frames.
         for (int x = 0; x < 50; x++)

@@ -96,14 +96,12 @@ public class Manager : MonoBehaviour
         SkorText.text = Skor.ToString();
         int detik = timers;
         int menit = 0;
-        int jam = 0;
         // Splits seconds into minutes and seconds, e.g. 135 gives menit 2 and detik 15, shown as
         // "02 : 15".
         while(detik >= 60)
         {
             detik = detik - 60;
             menit += 1;
-            jam += 1;
         }
 
         if (menit < 10)
@@ -428,12 +426,10 @@ public class Manager : MonoBehaviour
             timers -= 1;
             int detik = timers;
             int menit = 0;
-            int jam = 0;
             while (detik >= 60)
             {
                 detik = detik - 60;
                 menit += 1;
-                jam += 1;
             }
 
             if (menit < 10)
@@ -481,7 +477,6 @@ public class Manager : MonoBehaviour
         black.SetActive(true);
         canvas.SetActive(false);
         pesan.SetActive(false);
-        Color tmp = black.GetComponent<Image>().color;
         for (int x = 0; x < 50; x++)
         {
             black.GetComponent<Image>().color = black.GetComponent<Image>().color + new Color(0, 0, 0, 0.02f);
