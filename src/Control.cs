@@ -229,8 +229,7 @@ public class Control : MonoBehaviour
         black.SetActive(true);
         for (int x = 0; x < 50; x++)
         {
-            Image t = black.GetComponent<Image>();
-            t.color += new Color(0, 0, 0, 0.02f);
+            black.GetComponent<Image>().color += new Color(0, 0, 0, 0.02f);
             // Waits shorter than a frame still last a frame, so each fade takes about 50 frames.
             yield return new WaitForSeconds(0.001f);
         }
@@ -245,8 +244,7 @@ public class Control : MonoBehaviour
         cams.x = gameObject.transform.position.x + 2.91f;
         for (int x = 0; x < 50; x++)
         {
-            Image t = black.GetComponent<Image>();
-            t.color -= new Color(0, 0, 0, 0.02f);
+            black.GetComponent<Image>().color -= new Color(0, 0, 0, 0.02f);
             yield return new WaitForSeconds(0.001f);
         }
         black.SetActive(false);

@@ -64,8 +64,7 @@ public class DownScr : MonoBehaviour
         black.SetActive(true);
         for (int x = 0; x < 50; x++)
         {
-            Image t = black.GetComponent<Image>();
-            t.color += new Color(0, 0, 0, 0.02f);
+            black.GetComponent<Image>().color += new Color(0, 0, 0, 0.02f);
             yield return new WaitForSeconds(0.001f);
         }
         // The camera's left edge and limit are set here because CameraClamp never moves x back
@@ -106,8 +105,7 @@ public class DownScr : MonoBehaviour
         }
         for (int x = 0; x < 50; x++)
         {
-            Image t = black.GetComponent<Image>();
-            t.color -= new Color(0, 0, 0, 0.02f);
+            black.GetComponent<Image>().color -= new Color(0, 0, 0, 0.02f);
             yield return new WaitForSeconds(0.001f);
         }
         black.SetActive(false);

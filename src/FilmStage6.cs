@@ -44,8 +44,7 @@ public class FilmStage6 : MonoBehaviour {
         // frames.
         for (int x = 0; x < 50; x++)
         {
-            Image tampung = black.GetComponent<Image>();
-            tampung.color += new Color(0, 0, 0, 0.02f);
+            black.GetComponent<Image>().color += new Color(0, 0, 0, 0.02f);
             yield return new WaitForSeconds(0.0000001f);
         }
         
@@ -60,8 +59,7 @@ public class FilmStage6 : MonoBehaviour {
 
         for (int x = 0; x < 50; x++)
         {
-            Image tampung = black.GetComponent<Image>();
-            tampung.color -= new Color(0, 0, 0, 0.02f);
+            black.GetComponent<Image>().color -= new Color(0, 0, 0, 0.02f);
             yield return new WaitForSeconds(0.0000001f);
         }
         black.SetActive(false);
@@ -72,8 +70,7 @@ public class FilmStage6 : MonoBehaviour {
         black.SetActive(true);
         for (int x = 0; x < 50; x++)
         {
-            Image tampung = black.GetComponent<Image>();
-            tampung.color += new Color(0, 0, 0, 0.02f);
+            black.GetComponent<Image>().color += new Color(0, 0, 0, 0.02f);
             yield return new WaitForSeconds(0.0000001f);
         }
 

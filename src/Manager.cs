@@ -479,7 +479,7 @@ public class Manager : MonoBehaviour
         pesan.SetActive(false);
         for (int x = 0; x < 50; x++)
         {
-            black.GetComponent<Image>().color = black.GetComponent<Image>().color + new Color(0, 0, 0, 0.02f);
+            black.GetComponent<Image>().color += new Color(0, 0, 0, 0.02f);
             yield return new WaitForSeconds(0.001f);
         }
         SceneManager.LoadScene("LevelComplete");

@@ -72,8 +72,7 @@ public class Up : MonoBehaviour {
             // wait lasts at least a frame, so the fade takes about 50 frames.
             for (int x = 0; x < 50; x++)
             {
-                Image fd = black.GetComponent<Image>();
-                fd.color += new Color(0, 0, 0, 0.02f);
+                black.GetComponent<Image>().color += new Color(0, 0, 0, 0.02f);
                 yield return new WaitForSeconds(0.001f);
             }
 
@@ -118,8 +117,7 @@ public class Up : MonoBehaviour {
             // Same 50 steps in reverse bring alpha back to zero.
             for (int x = 0; x < 50; x++)
             {
-                Image fd = black.GetComponent<Image>();
-                fd.color -= new Color(0, 0, 0, 0.02f);
+                black.GetComponent<Image>().color -= new Color(0, 0, 0, 0.02f);
                 yield return new WaitForSeconds(0.001f);
             }
             Uis.SetActive(true);
