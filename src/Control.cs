@@ -80,7 +80,7 @@ public class Control : MonoBehaviour
             {
                 // GrupAir is replaced by a fresh copy of the grupAir prefab so its objects start
                 // over on respawn.
-                Destroy(GameObject.Find("GrupAir").gameObject);
+                Destroy(GameObject.Find("GrupAir"));
                 GameObject gg = Instantiate(grupAir, new Vector3(0, 0, -10), Quaternion.identity);
                 gg.name = "GrupAir";
             }    

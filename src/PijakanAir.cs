@@ -29,7 +29,7 @@ public class PijakanAir : MonoBehaviour
             if (terakhir == false)
             {
                 GameObject ganti = Instantiate(gantiPijakan, gameObject.transform.position, Quaternion.identity);
-                ganti.gameObject.transform.SetParent(GameObject.Find("GrupAir").gameObject.transform);
+                ganti.transform.SetParent(GameObject.Find("GrupAir").transform);
                 Destroy(gameObject);
             }
             else

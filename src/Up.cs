@@ -51,7 +51,7 @@ public class Up : MonoBehaviour {
 
         if (!sudah)
         {
-            col2.gameObject.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
+            col2.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
 
             GameObject.Find("Sound").GetComponent<Sound>().Pause();
             GameObject.Find("Sound").GetComponent<Sound>().Stage1SfxPlay(7);
@@ -59,9 +59,9 @@ public class Up : MonoBehaviour {
             // Set before the first yield so coroutines started on later steps do nothing.
             sudah = true;
             // Clears movement input so the player does not walk on after the fade.
-            col2.gameObject.GetComponent<Control>().isjump2 = false;
-            col2.gameObject.GetComponent<Control>().isRight= false;
-            col2.gameObject.GetComponent<Control>().isLeft= false;
+            col2.GetComponent<Control>().isjump2 = false;
+            col2.GetComponent<Control>().isRight= false;
+            col2.GetComponent<Control>().isLeft= false;
             Uis.SetActive(false);
             Destroy(akarTumbal);
             akar.SetActive(true);
@@ -81,7 +81,7 @@ public class Up : MonoBehaviour {
             cam.xmax = xmax;
             col2.transform.position = pos;
 
-            col2.gameObject.GetComponent<SpriteRenderer>().sortingLayerName = "Player";
+            col2.GetComponent<SpriteRenderer>().sortingLayerName = "Player";
 
             // Scene Main maps to clip 1, Main2 to 2, up to Main7 to 7; other scenes keep the
             // paused music.
