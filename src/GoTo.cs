@@ -14,10 +14,10 @@ public class GoTo : MonoBehaviour {
 	}
 
     /// <summary>
-    /// temp must be a scene name included in the build.
+    /// scene must be the name of a scene included in the build.
     /// </summary>
-    public void Goto(string temp)
+    public void Goto(string scene)
     {
-        SceneManager.LoadScene(temp);
+        SceneManager.LoadScene(scene);
     }
 }

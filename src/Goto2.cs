@@ -35,9 +35,9 @@ public class Goto2 : MonoBehaviour
     {
 
     }
-    public void Goto(string temp)
+    public void Goto(string scene)
     {
-        SceneManager.LoadScene(temp);
+        SceneManager.LoadScene(scene);
     }
 
     public void Kanan()

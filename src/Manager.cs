@@ -42,8 +42,8 @@ public class Manager : MonoBehaviour
     /// </summary>
     public int timers = 240;
 
-    int temp;
-    int temp2;
+    int awalKe;
+    int akhirKe;
     public GameObject[] AwalJml;
     public GameObject[] AkhirJml;
     public bool spesial;
@@ -150,9 +150,9 @@ public class Manager : MonoBehaviour
 
     }
 
-    public void NambahSkor(int temp)
+    public void NambahSkor(int points)
     {
-        Skor += temp;
+        Skor += points;
         SkorText.text = Skor.ToString();
     }
 
@@ -164,12 +164,12 @@ public class Manager : MonoBehaviour
     /// <summary>
     /// Index 0 counts the first bacteria kind, 1 the second; any other value is ignored.
     /// </summary>
-    public void NambahBak1(int temp)
+    public void NambahBak1(int kind)
     {
-        if (temp == 0)
+        if (kind == 0)
         {
             Bakteri1 += 1;
-        }else if (temp == 1)
+        }else if (kind == 1)
         {
             Bakteri2 += 1;
         }
@@ -200,9 +200,9 @@ public class Manager : MonoBehaviour
     /// <summary>
     /// The caller passes the scene name to reload.
     /// </summary>
-    public void Replay (string temp)
+    public void Replay (string scene)
     {
-        SceneManager.LoadScene(temp);
+        SceneManager.LoadScene(scene);
     }
 
     public void GameOver()
@@ -237,9 +237,9 @@ public class Manager : MonoBehaviour
     /// </summary>
     public void AwalPilihan()
     {
-        temp += 1;
+        awalKe += 1;
         // With an empty AwalJml the first call resumes immediately.
-        if(temp >= AwalJml.Length)
+        if(awalKe >= AwalJml.Length)
         {
             GameObject.Find("Sound").GetComponent<Sound>().Unpause();
             pauses = false;
@@ -248,8 +248,8 @@ public class Manager : MonoBehaviour
         }
         else
         {
-            AwalJml[temp - 1].SetActive(false);
-            AwalJml[temp].SetActive(true);
+            AwalJml[awalKe - 1].SetActive(false);
+            AwalJml[awalKe].SetActive(true);
         }
     }
 
@@ -260,8 +260,8 @@ public class Manager : MonoBehaviour
     /// </summary>
     public void AkhirPilihan()
     {
-        temp2 += 1;
-        if (temp2 >= AkhirJml.Length)
+        akhirKe += 1;
+        if (akhirKe >= AkhirJml.Length)
         {
             
             if(spesial2 == false)
@@ -292,8 +292,8 @@ public class Manager : MonoBehaviour
         }
         else
         {
-            AkhirJml[temp2 - 1].SetActive(false);
-            AkhirJml[temp2].SetActive(true);
+            AkhirJml[akhirKe - 1].SetActive(false);
+            AkhirJml[akhirKe].SetActive(true);
         }
     }
 

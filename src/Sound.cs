@@ -48,13 +48,13 @@ public class Sound : MonoBehaviour {
 		foreach (AudioSource sfx in Stage1Sfx) sfx.volume = VolumeSfx;
 	}
 
-    public void Stage1SfxPlay(int temp)
+    public void Stage1SfxPlay(int index)
     {
-        Stage1Sfx[temp].Play();
+        Stage1Sfx[index].Play();
     }
-    public void Stage1SfxStop(int temp)
+    public void Stage1SfxStop(int index)
     {
-        Stage1Sfx[temp].Stop();
+        Stage1Sfx[index].Stop();
     }
 
     /// <summary>
@@ -90,9 +90,9 @@ public class Sound : MonoBehaviour {
     /// Swapping the clip on a playing source stops it, so Play is skipped only when it is still
     /// playing.
     /// </summary>
-    public void PlayBGM(int temp)
+    public void PlayBGM(int index)
     {
-        BGMsrc.clip = BGMclip[temp];
+        BGMsrc.clip = BGMclip[index];
         if(!BGMsrc.isPlaying)
         BGMsrc.Play();
     }
