@@ -17,8 +17,8 @@ public class Bubble : MonoBehaviour
         gameObject.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
         // Random.Range with ints excludes the upper bound, so x is 0 or 1: an even chance to push
         // left or right.
-        int x = Random.Range(0, 2);
-        if(x==0)
+        int side = Random.Range(0, 2);
+        if(side==0)
         {
             GetComponent<Rigidbody2D>().AddForce(Vector2.left * 70);
         }
@@ -48,9 +48,9 @@ public class Bubble : MonoBehaviour
     IEnumerator wait2()
     {
         yield return new WaitForSeconds(2);
-        GameObject temp = Instantiate(gameObject, v2, Quaternion.identity);
+        GameObject clone = Instantiate(gameObject, v2, Quaternion.identity);
         // The clone is renamed, since Instantiate would otherwise add "(Clone)" to the name.
-        temp.name = "Gelembung";
+        clone.name = "Gelembung";
         Destroy(gameObject);
     }
 }

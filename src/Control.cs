@@ -81,8 +81,8 @@ public class Control : MonoBehaviour
                 // GrupAir is replaced by a fresh copy of the grupAir prefab so its objects start
                 // over on respawn.
                 Destroy(GameObject.Find("GrupAir"));
-                GameObject gg = Instantiate(grupAir, new Vector3(0, 0, -10), Quaternion.identity);
-                gg.name = "GrupAir";
+                GameObject grup = Instantiate(grupAir, new Vector3(0, 0, -10), Quaternion.identity);
+                grup.name = "GrupAir";
             }    
         }
         gameObject.GetComponent<Animator>().SetBool("Rope", rope);
@@ -251,9 +251,9 @@ public class Control : MonoBehaviour
         returns = false;
         GameObject.Find("Sound").GetComponent<Sound>().Unpause();
     }
-    public void setCheck(Vector2 temp, bool spes)
+    public void setCheck(Vector2 point, bool spes)
     {
-        CheckPoint = temp;
+        CheckPoint = point;
         spesial = spes;
     }
     /// <summary>

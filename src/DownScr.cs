@@ -42,8 +42,8 @@ public class DownScr : MonoBehaviour
                         if(col.gameObject.GetComponent<Rigidbody2D>().velocity.x == 0)
                         {
                             GameObject.Find("Sound").GetComponent<Sound>().Stage1SfxPlay(4);
-                            GameObject x = Instantiate(downPlayer, col.transform.position, Quaternion.identity);
-                            x.transform.localScale = col.transform.localScale;
+                            GameObject dropping = Instantiate(downPlayer, col.transform.position, Quaternion.identity);
+                            dropping.transform.localScale = col.transform.localScale;
                             col.gameObject.SetActive(false);
                             StartCoroutine(exec(col.gameObject));                      
                         }    
@@ -57,7 +57,7 @@ public class DownScr : MonoBehaviour
     /// Waits 0.5 seconds, fades out, moves the player and camera limits to the new area, picks
     /// music by scene, fades in and removes this drop point so it runs once.
     /// </summary>
-    IEnumerator exec(GameObject col2)
+    IEnumerator exec(GameObject player)
     {
         GameObject.Find("Sound").GetComponent<Sound>().Pause();
         yield return new WaitForSeconds(0.5f);
@@ -71,8 +71,8 @@ public class DownScr : MonoBehaviour
         // left by itself.
         cam.x = this.x;
         cam.xmax = xmax;
-        col2.transform.position = pos;
-        col2.SetActive(true);
+        player.transform.position = pos;
+        player.SetActive(true);
         // Only the first loaded scene in this list picks the music; any other scene keeps the
         // paused track.
         if(SceneManager.GetSceneByName("Main").isLoaded)

@@ -89,8 +89,8 @@ public class Enemy : MonoBehaviour {
                 {
                     col.gameObject.GetComponent<Control>().Hurt2();
                     col.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
-                    int Do = Random.Range(0, 2);
-                    if(Do == 0)
+                    int side = Random.Range(0, 2);
+                    if(side == 0)
                     {
                         col.gameObject.GetComponent<Rigidbody2D>().AddForce(Vector2.right * 220);
                     }

@@ -36,8 +36,8 @@ public class Gantungan : MonoBehaviour {
                 Destroy(goDestr[0]);
                 // This needs musuh to have at least two BoxCollider2D components. The second one
                 // is disabled.
-                BoxCollider2D [] sp = musuh.GetComponents<BoxCollider2D>();
-                sp[1].enabled = false;
+                BoxCollider2D [] colliders = musuh.GetComponents<BoxCollider2D>();
+                colliders[1].enabled = false;
                 // Normalized time 0 restarts the "Play" state from its first frame.
                 gameObject.GetComponent<Animator>().Play("Play", -1, 0f);
 

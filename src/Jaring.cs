@@ -22,12 +22,12 @@ public class Jaring : MonoBehaviour {
             // trapped copy.
             col.GetComponentInChildren<GroundDetector>().enabled = false;
             col.gameObject.SetActive(false);
-            GameObject tem = Instantiate(downPlayer, col.transform.position, Quaternion.identity);
+            GameObject trapped = Instantiate(downPlayer, col.transform.position, Quaternion.identity);
             // The trapped copy keeps the player's facing. Its Terjerat gets the original player to
             // bring back later.
-            tem.transform.localScale = col.transform.localScale;
-            tem.name = "Terjerat";
-            tem.GetComponent<Terjerat>().player = col.gameObject;
+            trapped.transform.localScale = col.transform.localScale;
+            trapped.name = "Terjerat";
+            trapped.GetComponent<Terjerat>().player = col.gameObject;
             // An almost-zero speed freezes the net animation while leaving the Animator enabled.
             gameObject.GetComponent<Animator>().speed = 0.00001f;
         }

@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class Panah : MonoBehaviour
 {
-    int s = 0;
-    float t = 0.025f;
+    int steps = 0;
+    float delta = 0.025f;
     // Start is called before the first frame update
     void Start()
     {
@@ -16,12 +16,12 @@ public class Panah : MonoBehaviour
 
     void FixedUpdate()
     {
-        transform.position = new Vector2(transform.position.x, transform.position.y + t);
-        s++;
-        if (s >25)
+        transform.position = new Vector2(transform.position.x, transform.position.y + delta);
+        steps++;
+        if (steps >25)
         {
-        s = 0;
-        t = -t;
+        steps = 0;
+        delta = -delta;
         }
     }
 

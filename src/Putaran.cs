@@ -42,8 +42,8 @@ public class Putaran : MonoBehaviour
                 col.gameObject.GetComponent<Control>().Hurt2();
                 col.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
                 // Range with int bounds excludes 2, giving 0 or 1 with equal chance.
-                int s = Random.Range(0, 2);
-                if (s == 0)
+                int side = Random.Range(0, 2);
+                if (side == 0)
                 {
                     col.gameObject.GetComponent<Rigidbody2D>().AddForce(Vector2.right * 220f);
                     col.gameObject.GetComponent<Rigidbody2D>().AddForce(Vector2.up * 150f);

@@ -27,15 +27,15 @@ public class StickLeftRight : MonoBehaviour , IPointerDownHandler , IPointerUpHa
             player.GetComponent<Control>().rights();
             // A trap named Terjerat exists only while the player is caught, so its absence is
             // expected.
-            GameObject t = GameObject.Find("Terjerat");
-            if(t != null)
+            GameObject trap = GameObject.Find("Terjerat");
+            if(trap != null)
                 GameObject.Find("Terjerat").GetComponent<Terjerat>().rights();
         }
         else if(left)
         {
             player.GetComponent<Control>().Lefts();
-            GameObject t = GameObject.Find("Terjerat");
-            if (t != null)
+            GameObject trap = GameObject.Find("Terjerat");
+            if (trap != null)
                 GameObject.Find("Terjerat").GetComponent<Terjerat>().Lefts();
         }
 

@@ -46,12 +46,12 @@ public class Up : MonoBehaviour {
         }
     }
 
-    IEnumerator exec(GameObject col2)
+    IEnumerator exec(GameObject player)
     {
 
         if (!sudah)
         {
-            col2.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
+            player.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
 
             GameObject.Find("Sound").GetComponent<Sound>().Pause();
             GameObject.Find("Sound").GetComponent<Sound>().Stage1SfxPlay(7);
@@ -59,9 +59,9 @@ public class Up : MonoBehaviour {
             // Set before the first yield so coroutines started on later steps do nothing.
             sudah = true;
             // Clears movement input so the player does not walk on after the fade.
-            col2.GetComponent<Control>().isjump2 = false;
-            col2.GetComponent<Control>().isRight= false;
-            col2.GetComponent<Control>().isLeft= false;
+            player.GetComponent<Control>().isjump2 = false;
+            player.GetComponent<Control>().isRight= false;
+            player.GetComponent<Control>().isLeft= false;
             Uis.SetActive(false);
             Destroy(akarTumbal);
             akar.SetActive(true);
@@ -79,9 +79,9 @@ public class Up : MonoBehaviour {
             // Camera bounds move with the player so the new area stays in frame.
             cam.x = this.x;
             cam.xmax = xmax;
-            col2.transform.position = pos;
+            player.transform.position = pos;
 
-            col2.GetComponent<SpriteRenderer>().sortingLayerName = "Player";
+            player.GetComponent<SpriteRenderer>().sortingLayerName = "Player";
 
             // Scene Main maps to clip 1, Main2 to 2, up to Main7 to 7; other scenes keep the
             // paused music.
