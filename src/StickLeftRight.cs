@@ -29,14 +29,14 @@ public class StickLeftRight : MonoBehaviour , IPointerDownHandler , IPointerUpHa
             // expected.
             GameObject trap = GameObject.Find("Terjerat");
             if(trap != null)
-                GameObject.Find("Terjerat").GetComponent<Terjerat>().rights();
+                trap.GetComponent<Terjerat>().rights();
         }
         else if(left)
         {
             player.GetComponent<Control>().Lefts();
             GameObject trap = GameObject.Find("Terjerat");
             if (trap != null)
-                GameObject.Find("Terjerat").GetComponent<Terjerat>().Lefts();
+                trap.GetComponent<Terjerat>().Lefts();
         }
 
     }
